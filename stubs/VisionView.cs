@@ -1,8 +1,8 @@
 // Stand-in for the front end's presenter, settings and main screen that the launcher joins.
+using System.Windows.Forms;
 using Cognex.VisionView.Platform;
 using Cognex.VisionView.Platform.PC;
 using Cognex.VisionView.Platform.Services;
-using System.Windows.Forms;
 
 namespace Cognex.Telvaren.VisionView
 {

@@ -14,7 +14,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 {
 	static class Program
 	{
-		[DllImportAttribute("user32.dll")]
+		[DllImport("user32.dll")]
 		private static extern bool SetForegroundWindow(IntPtr hWnd);
   
 		[MTAThread]

@@ -32,8 +32,8 @@ namespace Cognex.Telvaren.VisionView.Controls
 						// Counts processes sharing this executable's name, the current one
 						// included, so a length of 1 means no other copy is running; an unrelated
 						// program with the same name also counts.
-						Process[] p = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
-						if( p.Length == 1 )
+						Process[] processes = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+						if( processes.Length == 1 )
 						{
 							List<FeatureRequirement> myFeatureSet = new List<FeatureRequirement>();
 
@@ -88,13 +88,13 @@ namespace Cognex.Telvaren.VisionView.Controls
 						}
 						else
 						{
-							foreach(Process p_ in p)
+							foreach(Process process in processes)
 							{
 								// Skips the current process so only the other copies are brought
 								// to the front.
-								if( p_.Id != Process.GetCurrentProcess().Id )
+								if( process.Id != Process.GetCurrentProcess().Id )
 								{
-									SetForegroundWindow(p_.MainWindowHandle);
+									SetForegroundWindow(process.MainWindowHandle);
 								}
 							}
 						}

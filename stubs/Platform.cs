@@ -13,12 +13,7 @@ namespace Cognex.VisionView.Platform
 	{
 		public FeatureRequirement(string name, string value)
 		{
-			Name = name;
-			Value = value;
 		}
-
-		public string Name { get; }
-		public string Value { get; }
 	}
 
 	public interface ITelvarenScreenModePresenter

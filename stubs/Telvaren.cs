@@ -53,13 +53,6 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 	{
 		public TelvarenDefaultPropertyConfiguration(CultureInfo culture, UIType uiType, ApplicationType applicationType)
 		{
-			Culture = culture;
-			UIType = uiType;
-			ApplicationType = applicationType;
 		}
-
-		public CultureInfo Culture { get; }
-		public UIType UIType { get; }
-		public ApplicationType ApplicationType { get; }
 	}
 }
